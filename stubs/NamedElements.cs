@@ -1,0 +1,15 @@
+// What Silverlight's build writes from the views: a field for each named element.
+#pragma warning disable 649
+namespace ColumnHeaderGroups
+{
+public partial class MainPage
+{
+    internal Telerik.Windows.Controls.RadGridView RadGridView1;
+}
+
+public partial class SecondaryHeader
+{
+    internal System.Windows.Controls.ScrollViewer ScrollViewer;
+    internal System.Windows.Controls.Grid SecondaryHeadersGrid;
+}
+}
