@@ -31,6 +31,7 @@ public class ColumnGroupsBehavior : Behavior<RadGridView>
 
     void AssociatedObject_DataLoaded(object sender, EventArgs e)
     {
+        this.AssociatedObject.DataLoaded -= AssociatedObject_DataLoaded;
         this.PlaceSecondaryHeader();
     }
 

@@ -1,4 +1,4 @@
-// What Silverlight's build writes from the views: a field for each named element.
+// Fields Silverlight's build writes for the views' named elements.
 #pragma warning disable 649
 namespace ColumnHeaderGroups
 {

@@ -35,6 +35,7 @@ public class JobTests
     public void CaptionsFollowTheGridsScroll()
     {
         MainPage page = Start();
+        page.RadGridView1.ItemsSource = page.RadGridView1.ItemsSource;
 
         page.ChildrenOfType<GridViewScrollViewer>().Single().ScrollToHorizontalOffset(120);
 
