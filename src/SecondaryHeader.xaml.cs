@@ -39,8 +39,7 @@ public partial class SecondaryHeader : UserControl
         {
             // Column i here matches grid view column i, and the Border bound to its ActualWidth
             // keeps this Auto width in step.
-            ColumnDefinition cd = new ColumnDefinition() { Width = GridLength.Auto };
-            this.SecondaryHeadersGrid.ColumnDefinitions.Add(cd);
+            this.SecondaryHeadersGrid.ColumnDefinitions.Add(new ColumnDefinition() { Width = GridLength.Auto });
 
             Border child = new Border();
             child.SetValue(Grid.ColumnProperty, i);
