@@ -60,11 +60,11 @@ public partial class SecondaryHeader : UserControl
             this.SecondaryHeadersGrid.Children.Add(header);
         }
 
-        CommonHeader VehicleMeasures = new CommonHeader();
+        CommonHeader fillerHeader = new CommonHeader();
         // Count still equals the grid view column count here, so six columns give index 6, the
         // star column added afterwards.
-        VehicleMeasures.SetValue(Grid.ColumnProperty, this.SecondaryHeadersGrid.ColumnDefinitions.Count);
-        this.SecondaryHeadersGrid.Children.Add(VehicleMeasures);
+        fillerHeader.SetValue(Grid.ColumnProperty, this.SecondaryHeadersGrid.ColumnDefinitions.Count);
+        this.SecondaryHeadersGrid.Children.Add(fillerHeader);
     }
 
     void scroller_ScrollChanged(object sender, ScrollChangedEventArgs e)
