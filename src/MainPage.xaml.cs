@@ -17,7 +17,7 @@ public partial class MainPage : UserControl
         InitializeComponent();
 
         // Set after InitializeComponent, which creates RadGridView1.
-        this.RadGridView1.ItemsSource = Vehicle.GetSampleListOfPersons();
+        this.RadGridView1.ItemsSource = Vehicle.GetSampleListOfVehicles();
     }
 }
 
@@ -47,17 +47,17 @@ public class Vehicle
     /// <summary>
     /// Builds a new six-item list on every call; nothing is cached.
     /// </summary>
-    public static List<Vehicle> GetSampleListOfPersons()
+    public static List<Vehicle> GetSampleListOfVehicles()
     {
-        List<Vehicle> listOfPersons = new List<Vehicle>();
-        listOfPersons.Add(new Vehicle("Pagani", "Zonda R", 4886, 2014, 1141, "n/a"));
-        listOfPersons.Add(new Vehicle("Rolls-Royce", "Phantom", 5834, 1990, 1630, "n/a"));
-        listOfPersons.Add(new Vehicle("Porsche", "Turbo", 4450, 1852, 1300, "170 000"));
-        listOfPersons.Add(new Vehicle("Mini", "John Cooper Works", 3714, 1683, 1407, "31 500"));
-        listOfPersons.Add(new Vehicle("Mercedes-Benz", "CLS 63 AMG", 4917, 1873, 1430, "131 300"));
-        listOfPersons.Add(new Vehicle("Mazda", "RX-8", 4430, 1770, 1340, "34 200"));
+        List<Vehicle> listOfVehicles = new List<Vehicle>();
+        listOfVehicles.Add(new Vehicle("Pagani", "Zonda R", 4886, 2014, 1141, "n/a"));
+        listOfVehicles.Add(new Vehicle("Rolls-Royce", "Phantom", 5834, 1990, 1630, "n/a"));
+        listOfVehicles.Add(new Vehicle("Porsche", "Turbo", 4450, 1852, 1300, "170 000"));
+        listOfVehicles.Add(new Vehicle("Mini", "John Cooper Works", 3714, 1683, 1407, "31 500"));
+        listOfVehicles.Add(new Vehicle("Mercedes-Benz", "CLS 63 AMG", 4917, 1873, 1430, "131 300"));
+        listOfVehicles.Add(new Vehicle("Mazda", "RX-8", 4430, 1770, 1340, "34 200"));
 
-        return listOfPersons;
+        return listOfVehicles;
     }
 }
 }
